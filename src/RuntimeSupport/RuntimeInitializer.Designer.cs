@@ -1,0 +1,15 @@
+namespace RuntimeSupport {
+    internal class RuntimeInitializer {
+        private static bool initialized;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        internal static void Initialize()
+        {
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public RuntimeInitializer()
+        {
+        }
+    }
+}
