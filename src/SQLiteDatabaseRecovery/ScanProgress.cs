@@ -157,7 +157,7 @@ namespace SQLiteDatabaseRecovery
                 // alert.
                 if (!m_objStop)
                 {
-                    Util.ShowAlert(ConfigurationManager.Title, Messages.SCAN_COMPLETED);
+                    Util.ShowAlert(ConfigurationManager.Title, Messages.SCAN_COMPLETE);
                 }
 
                 m_objStop = false;

@@ -7,7 +7,6 @@ namespace PrinoVex.UIFramework
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
     using ePRiUAmv36EKDf42Zb;
-    using e15xW4qWU4pV5RFy9T;
 
     /// <summary>
     /// Side panel of five titled links, each with a description label underneath. The product-start
@@ -447,7 +446,7 @@ namespace PrinoVex.UIFramework
         [MethodImpl(MethodImplOptions.NoInlining)]
         public QuickLinks()
         {
-            edpq0R3qu6H9a3iEAp.yTIHg0IzQGLIU();
+            RuntimeSupport.RuntimeInitializer.Initialize();
             this.components = null;
             this.InitializeComponent();
             // This must be set after InitializeComponent. InitializeComponent writes label text

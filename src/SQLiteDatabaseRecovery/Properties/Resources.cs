@@ -25,7 +25,7 @@ namespace SQLiteDatabaseRecovery.Properties {
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal Resources() {
-            e15xW4qWU4pV5RFy9T.edpq0R3qu6H9a3iEAp.yTIHg0IzQGLIU();
+            RuntimeSupport.RuntimeInitializer.Initialize();
         }
         
         /// <summary>

@@ -962,11 +962,11 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                 {
                     try
                     {
-                        l_intbracketpos = f_strData.IndexOf(ConstantStrings.OPENING_ROUNDBRACKET);
-                        l_intpos = f_strData.IndexOf(ConstantStrings.CLOSING_ROUNDBRACKET);
-                        // This takes the text between the first opening bracket and the first
-                        // closing bracket. When Substring throws, for example because no closing
-                        // bracket follows, the name stays null and the alternate parser is used.
+                        l_intbracketpos = f_strData.IndexOf(ConstantStrings.QUOTE_STRING);
+                        l_intpos = f_strData.IndexOf(ConstantStrings.QUOTE_STRING, l_intbracketpos + 1);
+                        // This takes the quoted table name, the text between the first two
+                        // quotes. When Substring throws, because the schema holds no quote, the
+                        // name stays null and the alternate parser is used.
                         l_strTblNm = f_strData.Substring(l_intbracketpos + 1, (l_intpos - l_intbracketpos - 1));
                         l_strTblNm = l_strTblNm.Trim();
                         l_intbracketpos = -1;
@@ -1006,7 +1006,7 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                     l_intbracketpos = -1;
                                     l_intpos = -1;
                                     l_intbracketpos = s.IndexOf(ConstantStrings.QUOTE_STRING);
-                                    l_intpos = s.IndexOf(ConstantStrings.QUOTE_STRING);
+                                    l_intpos = s.IndexOf(ConstantStrings.QUOTE_STRING, l_intbracketpos + 1);
                                     strClmnName = s.Substring(l_intbracketpos, (l_intpos - l_intbracketpos + 1));
                                     strClmnName = strClmnName.Trim();
                                     s = s.Replace(strClmnName, Messages.REPLACE_STRING);
@@ -1177,7 +1177,7 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                 strClmnType = strLst[1] as string;
                                 strClmnType = strClmnType.Trim();
                                 p_objColumnList.Add(strClmnName);                               
-                                if (s.ToUpper().Contains(Messages.COLLATE))
+                                if (s.ToUpper().Contains(Messages.PRIMARY_KEY))
                                 {
                                     p_StrPrimaryKey_Clmn_name = strClmnName;
                                 }
