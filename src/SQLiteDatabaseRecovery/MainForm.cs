@@ -54,6 +54,7 @@ namespace SQLiteDatabaseRecovery
             ClientSize = new System.Drawing.Size(1200, 560);
             StartPosition = FormStartPosition.CenterScreen;
             Text = ConfigurationManager.Title + " " + (Util.IsFullVersion() ? Messages.FULL_VERSION : Messages.DEMO_VERSION);
+            ActiveControl = quickLinks;
             FormClosing += new FormClosingEventHandler(MainForm_FormClosing);
         }
 
