@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -28,6 +29,7 @@ namespace SQLiteDatabaseRecovery.Tests
         /// Called for every other open window on each tick.
         /// </summary>
         public Action<Form> OnForm = f => { };
+        private Exception m_objHandlerError;
 
         /// <summary>
         /// All window code runs on this one thread, as in the program.
@@ -76,28 +78,42 @@ namespace SQLiteDatabaseRecovery.Tests
                 l_objTimer.Stop();
                 l_objDone.Set();
             });
-            Assert.True(l_objDone.WaitOne(TimeSpan.FromMinutes(2)), "the window code did not finish");
-            if (l_objError != null)
+            Assert.True(l_objDone.WaitOne(TimeSpan.FromMinutes(2)), "the window code did not finish; " + l_objUi.m_objHandlerError + "; open: " + string.Join(", ", OpenForms().Select(f => f.GetType().Name + " " + f.Text)) + "; alerts: " + string.Join(", ", l_objUi.Alerts));
+            if (l_objError != null || l_objUi.m_objHandlerError != null)
             {
-                throw new Exception("window code failed", l_objError);
+                throw new Exception("window code failed", l_objError ?? l_objUi.m_objHandlerError);
             }
             return l_objUi;
         }
 
+        /// <summary>
+        /// Answers the open alerts first; other windows are handled only when no alert is open,
+        /// since the alert holds them until it is answered.
+        /// </summary>
         private void Tick()
         {
-            foreach (Form l_objForm in new List<Form>(OpenForms()))
+            List<Form> l_objForms = new List<Form>(OpenForms());
+            List<Form> l_objAlerts = l_objForms.Where(f => f.GetType().Name == "MessageBoxForm").ToList();
+            foreach (Form l_objForm in l_objAlerts)
             {
-                if (l_objForm.GetType().Name == "MessageBoxForm")
-                {
-                    string l_strText = (string)l_objForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l_objForm);
-                    Alerts.Add(l_objForm.Text + ": " + l_strText);
-                    MessageBoxButtons l_objButtons = (MessageBoxButtons)l_objForm.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l_objForm);
-                    l_objForm.DialogResult = l_objButtons == MessageBoxButtons.YesNo ? Answer : DialogResult.OK;
-                }
-                else
+                string l_strText = (string)l_objForm.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l_objForm);
+                Alerts.Add(l_objForm.Text + ": " + l_strText);
+                MessageBoxButtons l_objButtons = (MessageBoxButtons)l_objForm.GetType().GetField("msgbox_buttons", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(l_objForm);
+                l_objForm.DialogResult = l_objButtons == MessageBoxButtons.YesNo ? Answer : DialogResult.OK;
+            }
+            if (l_objAlerts.Count > 0)
+            {
+                return;
+            }
+            foreach (Form l_objForm in l_objForms)
+            {
+                try
                 {
                     OnForm(l_objForm);
+                }
+                catch (Exception ex)
+                {
+                    m_objHandlerError = m_objHandlerError ?? ex;
                 }
             }
         }
