@@ -196,7 +196,7 @@ namespace SQLiteDatabaseRecovery.Tests
                     else if (!l_blnStopped && Ui.Find<DataGridView>(f, "dataGridViewExportReport").Rows.Count > 0)
                     {
                         l_blnStopped = true;
-                        f.BeginInvoke(new Action(() => Ui.Click(f, "btnStop_Click")));
+                        Ui.Later(f, () => Ui.Click(f, "btnStop_Click"));
                     }
                 }
             });

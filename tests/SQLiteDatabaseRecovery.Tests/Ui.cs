@@ -140,6 +140,14 @@ namespace SQLiteDatabaseRecovery.Tests
             }
         }
 
+        /// <summary>
+        /// Runs a click that opens a dialog after the current tick, so the dialog is answered.
+        /// </summary>
+        public static void Later(Control p_objControl, Action p_objAction)
+        {
+            p_objControl.BeginInvoke(p_objAction);
+        }
+
         public static T Find<T>(Control p_objParent, string p_strName) where T : Control
         {
             return (T)p_objParent.Controls.Find(p_strName, true)[0];
