@@ -19,27 +19,28 @@ namespace ActivationExample
             Form l_objForm = new Form();
             l_objForm.Text = "Activation dialogs";
             l_objForm.ClientSize = new Size(300, 110);
-            Button l_objSynomex = new Button();
-            l_objSynomex.Text = "SYNOMEX activation";
-            l_objSynomex.SetBounds(20, 20, 260, 30);
-            l_objSynomex.Click += (s, e) =>
+            AddButton(l_objForm, "SYNOMEX activation", 20, () =>
             {
                 SYNOMEX_FrmActivation l_objDialog = new SYNOMEX_FrmActivation();
                 l_objDialog.ProductName.Text = PRODUCT;
-                l_objDialog.ShowDialog(l_objForm);
-            };
-            Button l_objQuarenor = new Button();
-            l_objQuarenor.Text = "QUARENOR activation";
-            l_objQuarenor.SetBounds(20, 60, 260, 30);
-            l_objQuarenor.Click += (s, e) =>
+                return l_objDialog;
+            });
+            AddButton(l_objForm, "QUARENOR activation", 60, () =>
             {
                 QUARENOR_UserActivation l_objDialog = new QUARENOR_UserActivation();
                 l_objDialog.ProductName.Text = PRODUCT;
-                l_objDialog.ShowDialog(l_objForm);
-            };
-            l_objForm.Controls.Add(l_objSynomex);
-            l_objForm.Controls.Add(l_objQuarenor);
+                return l_objDialog;
+            });
             Application.Run(l_objForm);
+        }
+
+        private static void AddButton(Form p_objForm, string p_strText, int p_intTop, Func<Form> p_objDialog)
+        {
+            Button l_objButton = new Button();
+            l_objButton.Text = p_strText;
+            l_objButton.SetBounds(20, p_intTop, 260, 30);
+            l_objButton.Click += (s, e) => p_objDialog().ShowDialog(p_objForm);
+            p_objForm.Controls.Add(l_objButton);
         }
     }
 }

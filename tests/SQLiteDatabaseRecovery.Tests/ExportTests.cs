@@ -30,6 +30,22 @@ namespace SQLiteDatabaseRecovery.Tests
             return l_objView;
         }
 
+        /// <summary>
+        /// Exports to a SQLite file in the folder through the progress dialog, as the main window
+        /// does once the export options are accepted.
+        /// </summary>
+        private static void ExportThroughProgress(SQLiteObjectView p_objView, string p_strDest)
+        {
+            ExportOption l_objOption = new ExportOption();
+            l_objOption.m_objSqliteChecked = true;
+            l_objOption.m_strDestinationPath = p_strDest;
+            l_objOption.m_objDictionary = NoMapping();
+            ExportProgress l_objProgress = new ExportProgress(p_objView, l_objOption);
+            p_objView.UpdateExportProgressEvent += l_objProgress.updateProgressStatus;
+            l_objProgress.ShowDialog();
+            p_objView.UpdateExportProgressEvent -= l_objProgress.updateProgressStatus;
+        }
+
         private static void CloseFinishedScan(Form p_objForm)
         {
             if (p_objForm is ScanProgress && Ui.Find<Button>(p_objForm, "btnStop").Text == "OK")
@@ -63,15 +79,7 @@ namespace SQLiteDatabaseRecovery.Tests
             List<string> l_objReport = new List<string>();
             Ui l_objUi = Ui.Run(() =>
             {
-                SQLiteObjectView l_objView = ScannedView(l_strSource);
-                ExportOption l_objOption = new ExportOption();
-                l_objOption.m_objSqliteChecked = true;
-                l_objOption.m_strDestinationPath = l_strDest;
-                l_objOption.m_objDictionary = NoMapping();
-                ExportProgress l_objProgress = new ExportProgress(l_objView, l_objOption);
-                l_objView.UpdateExportProgressEvent += l_objProgress.updateProgressStatus;
-                l_objProgress.ShowDialog();
-                l_objView.UpdateExportProgressEvent -= l_objProgress.updateProgressStatus;
+                ExportThroughProgress(ScannedView(l_strSource), l_strDest);
             }, ui => ui.OnForm = f =>
             {
                 CloseFinishedScan(f);
@@ -174,14 +182,7 @@ namespace SQLiteDatabaseRecovery.Tests
             bool l_blnStopped = false;
             Ui l_objUi = Ui.Run(() =>
             {
-                SQLiteObjectView l_objView = ScannedView(l_strSource);
-                ExportOption l_objOption = new ExportOption();
-                l_objOption.m_objSqliteChecked = true;
-                l_objOption.m_strDestinationPath = l_strDest;
-                l_objOption.m_objDictionary = NoMapping();
-                ExportProgress l_objProgress = new ExportProgress(l_objView, l_objOption);
-                l_objView.UpdateExportProgressEvent += l_objProgress.updateProgressStatus;
-                l_objProgress.ShowDialog();
+                ExportThroughProgress(ScannedView(l_strSource), l_strDest);
             }, ui => ui.OnForm = f =>
             {
                 CloseFinishedScan(f);
