@@ -46,14 +46,6 @@ namespace SQLiteDatabaseRecovery.Tests
             p_objView.UpdateExportProgressEvent -= l_objProgress.updateProgressStatus;
         }
 
-        private static void CloseFinishedScan(Form p_objForm)
-        {
-            if (p_objForm is ScanProgress && Ui.Find<Button>(p_objForm, "btnStop").Text == "OK")
-            {
-                p_objForm.Close();
-            }
-        }
-
         private static string Query(string p_strFile, string p_strSql)
         {
             using (SQLiteConnection l_objCon = new SQLiteConnection("Data Source=" + p_strFile))
@@ -82,7 +74,7 @@ namespace SQLiteDatabaseRecovery.Tests
                 ExportThroughProgress(ScannedView(l_strSource), l_strDest);
             }, ui => ui.OnForm = f =>
             {
-                CloseFinishedScan(f);
+                Ui.CloseFinishedScan(f);
                 if (f is ExportProgress && l_objReport.Count == 0 && Ui.Find<Button>(f, "btnStop").Text == "Close")
                 {
                     foreach (DataGridViewRow l_objRow in Ui.Find<DataGridView>(f, "dataGridViewExportReport").Rows)
@@ -107,7 +99,7 @@ namespace SQLiteDatabaseRecovery.Tests
             string l_strSource = Db.Make(Db.People + Db.Big);
             string l_strTarget = Path.Combine(Db.Folder(), "odbc.db");
             string l_strDsn = "RecoveryTest" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            string l_strRoot = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", ".."))));
+            string l_strRoot = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", ".."));
             Process.Start("bash", Path.Combine(l_strRoot, "stubs", "register-dsn.sh") + " " + l_strDsn + " " + l_strTarget).WaitForExit();
             // Mono reads its registry files once per process, so the key is written here too.
             Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\ODBC\\ODBC.INI\\ODBC Data Sources").SetValue(l_strDsn, "SQLite3");
@@ -127,7 +119,7 @@ namespace SQLiteDatabaseRecovery.Tests
                     l_objMapping = l_objTypes.m_objDictionary;
                 }
                 l_objView.ExportDatabase(l_strDsn, false, false, ref l_objMapping, string.Empty);
-            }, ui => ui.OnForm = CloseFinishedScan);
+            }, ui => ui.OnForm = Ui.CloseFinishedScan);
 
             Assert.Contains(l_strDsn, l_objListed);
             Assert.Equal("int", l_objMapping["integer"]);
@@ -148,7 +140,7 @@ namespace SQLiteDatabaseRecovery.Tests
                 SQLiteObjectView l_objView = ScannedView(l_strSource);
                 Dictionary<string, string> l_objMapping = NoMapping();
                 l_objView.ExportDatabase(string.Empty, true, false, ref l_objMapping, l_strDest);
-            }, ui => ui.OnForm = CloseFinishedScan);
+            }, ui => ui.OnForm = Ui.CloseFinishedScan);
             Assert.Empty(Directory.GetFiles(l_strDest));
         }
 
@@ -165,7 +157,7 @@ namespace SQLiteDatabaseRecovery.Tests
                 l_objMapping = NoMapping();
                 l_objView.ExportDatabase(string.Empty, false, true, ref l_objMapping, l_strDest);
                 l_objView.ExportDatabase(string.Empty, false, true, ref l_objMapping, l_strDest);
-            }, ui => ui.OnForm = CloseFinishedScan);
+            }, ui => ui.OnForm = Ui.CloseFinishedScan);
             string l_strExported = Path.Combine(l_strDest, "test.db");
             Assert.Equal("CREATE TABLE [people] ( [id] bigint,   [name] varchar(255),   [age] double,   [note] varchar(255))", Query(l_strExported, "SELECT sql FROM sqlite_master WHERE name = 'people'"));
             Assert.Equal("3", Query(l_strExported, "SELECT count(*) FROM people"));
@@ -185,7 +177,7 @@ namespace SQLiteDatabaseRecovery.Tests
                 ExportThroughProgress(ScannedView(l_strSource), l_strDest);
             }, ui => ui.OnForm = f =>
             {
-                CloseFinishedScan(f);
+                Ui.CloseFinishedScan(f);
                 if (f is ExportProgress)
                 {
                     Button l_objStop = Ui.Find<Button>(f, "btnStop");

@@ -30,11 +30,8 @@ namespace SQLiteDatabaseRecovery.Tests
             }, ui => ui.OnForm = f =>
             {
                 l_blnProgressShown |= f is ExportProgress;
-                if (f is ScanProgress && Ui.Find<Button>(f, "btnStop").Text == "OK")
-                {
-                    f.Close();
-                }
-                else if (f is ExportOption && l_intOptionClicks == 0)
+                Ui.CloseFinishedScan(f);
+                if (f is ExportOption && l_intOptionClicks == 0)
                 {
                     l_intOptionClicks++;
                     Ui.Find<RadioButton>(f, "rb_Sqllite").Checked = true;

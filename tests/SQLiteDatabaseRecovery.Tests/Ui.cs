@@ -148,6 +148,17 @@ namespace SQLiteDatabaseRecovery.Tests
             p_objControl.BeginInvoke(p_objAction);
         }
 
+        /// <summary>
+        /// Closes the scan dialog once its scan is complete, as the user presses its OK.
+        /// </summary>
+        public static void CloseFinishedScan(Form p_objForm)
+        {
+            if (p_objForm is ScanProgress && Find<Button>(p_objForm, "btnStop").Text == "OK")
+            {
+                p_objForm.Close();
+            }
+        }
+
         public static T Find<T>(Control p_objParent, string p_strName) where T : Control
         {
             return (T)p_objParent.Controls.Find(p_strName, true)[0];
