@@ -438,9 +438,11 @@ namespace SQLiteDatabaseRecovery
                     this.lblExportingObj.Text = "Exporting " + p_strName + "...";
                     try
                     {
-                        // The type match ignores case. Any other type changes no count but still
-                        // gets a grid row.
-                        switch (p_strType.ToUpper())
+                        // The kind word of the type ("[ Export_Sqlite_Table ]" gives TABLE) is
+                        // matched ignoring case. Any other kind changes no count but still gets a
+                        // grid row.
+                        string l_strKind = p_strType.ToUpper().TrimEnd(']', ' ');
+                        switch (l_strKind.Substring(l_strKind.LastIndexOf('_') + 1))
                         {
                             case "TABLE":
                                 this.m_intTblCnt++;

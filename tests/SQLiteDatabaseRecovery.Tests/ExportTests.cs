@@ -81,11 +81,12 @@ namespace SQLiteDatabaseRecovery.Tests
                     {
                         l_objReport.Add(string.Join(" ", l_objRow.Cells.Cast<DataGridViewCell>().Select(c => c.Value)));
                     }
+                    l_objReport.Add(string.Join("/", new[] { "lblTableCnt", "lblViewCnt", "lblTriggerCnt" }.Select(n => Ui.Find<Label>(f, n).Text)));
                     f.Close();
                 }
             });
             Assert.Contains("SQLite Database Recovery: Database backup completed", l_objUi.Alerts);
-            Assert.Equal(new[] { "people [ export_sqlite_table ] 3", "big [ export_sqlite_table ] 3000", "adults [ export_sqlite_view ] 0", "people_note [ export_sqlite_trigger ] 0" }, l_objReport);
+            Assert.Equal(new[] { "people [ export_sqlite_table ] 3", "big [ export_sqlite_table ] 3000", "adults [ export_sqlite_view ] 0", "people_note [ export_sqlite_trigger ] 0", "2/1/1" }, l_objReport);
 
             string l_strExported = Path.Combine(l_strDest, "test.db");
             Assert.Equal("1|Ann|34.0|first,2|Bob|17.0|,3|Cy|40.0|third", Query(l_strExported, "SELECT group_concat(id || '|' || name || '|' || age || '|' || ifnull(note, ''), ',') FROM people"));

@@ -146,16 +146,29 @@ namespace SQLiteDatabaseRecovery.Tests
         public void HelpPanesAreBuiltFromTheContents()
         {
             string[] l_objTitles = null, l_objSupport = null;
+            int l_intOpenTop = 0, l_intClosedTop = 0, l_intOpenedTop = 0;
+            bool l_blnApart = false;
             Ui l_objUi = Ui.Run(() =>
             {
                 CheatSheetHelp l_objHelp = new CheatSheetHelp();
                 l_objHelp.ContentsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help", "contents.xml");
-                l_objTitles = Ui.Find<Panel>(l_objHelp, "pnl_Help").Controls.Cast<CollapsablePanel>().Select(p => p.HeaderLabel).ToArray();
+                CollapsablePanel[] l_objPanes = Ui.Find<Panel>(l_objHelp, "pnl_Help").Controls.Cast<CollapsablePanel>().OrderBy(p => p.Top).ToArray();
+                l_objTitles = l_objPanes.Select(p => p.HeaderLabel).ToArray();
+                l_blnApart = l_objPanes[0].Bottom <= l_objPanes[1].Top;
+                l_intOpenTop = l_objPanes[1].Top;
+                Ui.Click(l_objPanes[0], "pictureBox_plusMinusImage_Click");
+                l_intClosedTop = l_objPanes[1].Top;
+                Ui.Click(l_objPanes[0], "pictureBox_plusMinusImage_Click");
+                l_intOpenedTop = l_objPanes[1].Top;
                 l_objSupport = Ui.Find<Panel>(l_objHelp, "pnl_support").Controls.Cast<CollapsablePanel>().Select(p => p.HeaderLabel).ToArray();
                 l_objHelp.UpdateHelpPanel("<contents><element><title>One</title><body>\\Help\\open.html</body><collapsable>No</collapsable><height>20</height></element></contents>");
                 l_objHelp.ContentsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help", "missing.xml");
             });
-            Assert.Equal(new[] { "Export the recovered objects", "Open a database" }, l_objTitles);
+            Assert.Equal(new[] { "Open a database", "Export the recovered objects" }, l_objTitles);
+            Assert.True(l_blnApart);
+            // The first pane closes to its header and opens again.
+            Assert.Equal(24, l_intClosedTop);
+            Assert.Equal(l_intOpenTop, l_intOpenedTop);
             Assert.Equal(new[] { "Support" }, l_objSupport);
             Assert.Single(l_objUi.Alerts);
             Assert.StartsWith("Error!: ", l_objUi.Alerts[0]);

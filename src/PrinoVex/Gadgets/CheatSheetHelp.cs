@@ -171,8 +171,6 @@ namespace PrinoVex.Gadgets
 
             this.helpPanel.helpContentPanel.Controls.Add(br);
             this.helpPanel.helpContentPanel.Dock = DockStyle.Fill;
-            // The final Dock is Fill, which replaces the Top set above.
-            this.helpPanel.Dock = DockStyle.Fill;
             this.pnl_Help.Controls.Add(helpPanel);
             this.Refresh();
         }

@@ -6,7 +6,8 @@ namespace PrinoVex.Gadgets
 {
     /// <summary>
     /// A pane with a header line and a content area that the plus/minus picture opens and
-    /// closes.
+    /// closes. Its height is the header's plus the content's while open, the header's while
+    /// closed.
     /// </summary>
     public class CollapsablePanel : UserControl
     {
@@ -16,6 +17,7 @@ namespace PrinoVex.Gadgets
         public Label headerLabel;
         public Panel helpContentPanel;
         private Panel headerPanel;
+        private int m_intContentHeight;
 
         public CollapsablePanel()
         {
@@ -52,13 +54,18 @@ namespace PrinoVex.Gadgets
 
         public int ContentPane_HEIGHT
         {
-            get { return helpContentPanel.Height; }
-            set { helpContentPanel.Height = value; }
+            get { return m_intContentHeight; }
+            set
+            {
+                m_intContentHeight = value;
+                helpContentPanel.Height = value;
+                Height = HEADER_HEIGHT + value;
+            }
         }
 
         private void pictureBox_plusMinusImage_Click(object sender, EventArgs e)
         {
-            helpContentPanel.Visible = !helpContentPanel.Visible;
+            Height = Height > HEADER_HEIGHT ? HEADER_HEIGHT : HEADER_HEIGHT + m_intContentHeight;
         }
     }
 }
