@@ -145,7 +145,9 @@ namespace SQLiteDatabaseRecovery.Tests
         [Fact]
         public void HelpPanesAreBuiltFromTheContents()
         {
-            string[] l_objTitles = null, l_objSupport = null;
+            string[] l_objTitles = null, l_objSupport = null, l_objThree = null;
+            string l_strThree = Path.Combine(Db.Folder(), "three.xml");
+            File.WriteAllText(l_strThree, "<contents>" + string.Concat(new[] { "A", "B", "C" }.Select(t => "<element><title>" + t + "</title><body>\\Help\\open.html</body><collapsable>Yes</collapsable><height>10</height></element>")) + "</contents>");
             int l_intOpenTop = 0, l_intClosedTop = 0, l_intOpenedTop = 0;
             bool l_blnApart = false;
             Ui l_objUi = Ui.Run(() =>
@@ -162,6 +164,8 @@ namespace SQLiteDatabaseRecovery.Tests
                 l_intOpenedTop = l_objPanes[1].Top;
                 l_objSupport = Ui.Find<Panel>(l_objHelp, "pnl_support").Controls.Cast<CollapsablePanel>().Select(p => p.HeaderLabel).ToArray();
                 l_objHelp.UpdateHelpPanel("<contents><element><title>One</title><body>\\Help\\open.html</body><collapsable>No</collapsable><height>20</height></element></contents>");
+                l_objHelp.ContentsXMLPath = l_strThree;
+                l_objThree = Ui.Find<Panel>(l_objHelp, "pnl_Help").Controls.Cast<CollapsablePanel>().OrderBy(p => p.Top).Select(p => p.HeaderLabel).ToArray();
                 l_objHelp.ContentsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help", "missing.xml");
             });
             Assert.Equal(new[] { "Open a database", "Export the recovered objects" }, l_objTitles);
@@ -170,6 +174,7 @@ namespace SQLiteDatabaseRecovery.Tests
             Assert.Equal(24, l_intClosedTop);
             Assert.Equal(l_intOpenTop, l_intOpenedTop);
             Assert.Equal(new[] { "Support" }, l_objSupport);
+            Assert.Equal(new[] { "A", "B", "C" }, l_objThree);
             Assert.Single(l_objUi.Alerts);
             Assert.StartsWith("Error!: ", l_objUi.Alerts[0]);
             Assert.Contains("missing.xml", l_objUi.Alerts[0]);

@@ -59,9 +59,10 @@ namespace PrinoVex.Gadgets
         {
             set
             {
-                // Setting the path rebuilds the control from scratch: the old panes are removed
+                // Setting the path rebuilds the control from scratch: the old panes are disposed
                 // and the designer layout is created again, so the value can be set more than once
                 // while the program runs.
+                while (this.Controls.Count > 0) this.Controls[0].Dispose();
                 this.Controls.Clear();//Will be fully reloaded adn thus must be cleared properly
                 InitializeComponent();
                 this.Dock = DockStyle.Fill;
@@ -95,9 +96,9 @@ namespace PrinoVex.Gadgets
                 // The children are put back in reverse order. Panels are added to pnl_Help in the
                 // new order, and that order sets their docking and stacking, so changing it
                 // changes which pane appears where.
-                foreach (XmlNode currentPanel in root.ChildNodes)
+                while (root.FirstChild != null)
                 {
-                    nextPanel.Add(root.RemoveChild(currentPanel));
+                    nextPanel.Add(root.RemoveChild(root.FirstChild));
                 }
                 for (int i = nextPanel.Count - 1; i >= 0; i--)
                 {
