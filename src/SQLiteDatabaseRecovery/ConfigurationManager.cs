@@ -164,11 +164,20 @@ namespace SQLiteDatabaseRecovery
                             log.Error(ex.StackTrace);
                         }
                         // Each entry has the form "key,value"; "a,b,c" maps a to b, and c is
-                        // ignored. An entry that is missing or has no comma throws here. A key
-                        // already added makes Add throw. Either way the outer catch ends the loop,
-                        // and entries added before that are kept.
-                        String[] buffArr = tstr.Split(',');
-                        AccessMapping.Add(buffArr[0], buffArr[1]);
+                        // ignored. An entry that is missing or has no comma throws here, and so
+                        // does a key already added. Either way that entry is logged and skipped,
+                        // and the later entries are still read.
+                        try
+                        {
+                            String[] buffArr = tstr.Split(',');
+                            AccessMapping.Add(buffArr[0], buffArr[1]);
+                        }
+                        catch (Exception ex)
+                        {
+                            log.Error("AccessMapping" + i + " Invalid In Config File");
+                            log.Error(ex.Message);
+                            log.Error(ex.StackTrace);
+                        }
                     }
                 }
                 catch (Exception ex2)
@@ -192,10 +201,18 @@ namespace SQLiteDatabaseRecovery
                             log.Error(ex.StackTrace);
                         }
                         // Same "key,value" rule as the Access mapping. A missing entry, an entry
-                        // with no comma or a repeated key stops reading the remaining SQL Server
-                        // mappings.
-                        String[] buffArr = tstr.Split(',');
-                        SqlMapping.Add(buffArr[0], buffArr[1]);
+                        // with no comma or a repeated key is logged and skipped.
+                        try
+                        {
+                            String[] buffArr = tstr.Split(',');
+                            SqlMapping.Add(buffArr[0], buffArr[1]);
+                        }
+                        catch (Exception ex)
+                        {
+                            log.Error("SqlMapping" + i + " Invalid In Config File");
+                            log.Error(ex.Message);
+                            log.Error(ex.StackTrace);
+                        }
                     }
                 }
                 catch (Exception ex3)

@@ -255,9 +255,9 @@ namespace SQLiteDatabaseRecovery
                                 count++;
                                 string a = null;
                                 ConfigurationManager.AccessMapping.TryGetValue(str, out a);
-                                // Only the row text is lowercased on this side, so a match needs
-                                // the configured mapping value to be in lower case.
-                                if (row[0].ToString().ToLower().Equals(a))
+                                // Both sides are lowercased, so the configured mapping value
+                                // can be in any case.
+                                if (row[0].ToString().ToLower().Equals(a.ToLower()))
                                 {
                                     j = count;
                                     break;
@@ -289,7 +289,7 @@ namespace SQLiteDatabaseRecovery
                                     count++;
                                     string a = null;
                                     ConfigurationManager.AccessMapping.TryGetValue(str, out a);
-                                    if (row[0].ToString().ToLower().Equals(a))
+                                    if (row[0].ToString().ToLower().Equals(a.ToLower()))
                                     {
                                         j = count;
                                         break;
@@ -584,6 +584,7 @@ namespace SQLiteDatabaseRecovery
                         m_CLogFile.Error(ex.Message);
                         m_CLogFile.Error(ex.Source);
                         m_CLogFile.Error(ex.StackTrace);
+                        m_objOk = false;
                     }
                     // Add throws on a duplicate or null SQLite type. The outer catch then ends the
                     // loop, and the dictionary keeps only the rows added so far.
@@ -595,10 +596,11 @@ namespace SQLiteDatabaseRecovery
                 m_CLogFile.Error(ex.Message);
                 m_CLogFile.Error(ex.Source);
                 m_CLogFile.Error(ex.StackTrace);
+                m_objOk = false;
             }
             
-            // Close runs even after an error, so the caller can get a partial dictionary while
-            // m_objCancel stays false.
+            // Close runs even after an error. A row without a target type or a repeated SQLite
+            // type clears m_objOk, so FormClosing reports the partial mapping as cancelled.
             this.Close();
         }
 

@@ -82,8 +82,8 @@ namespace SQLiteDatabaseRecovery
 
                     // The mapping dialog opens unless the chosen DSN uses the Access driver while
                     // Access export is not selected. It is always skipped for SQLite. DSN_Path is
-                    // the driver name stored for the selected DSN.
-                    if (!DSN_Path.ToLower().Contains("microsoft access driver") || radioBtnAccessDb.Checked)
+                    // the driver name stored for the selected DSN, null when no DSN is selected.
+                    if (DSN_Path == null || !DSN_Path.ToLower().Contains("microsoft access driver") || radioBtnAccessDb.Checked)
                     {
                         if (!rb_Sqllite.Checked)
                         {
@@ -210,6 +210,13 @@ namespace SQLiteDatabaseRecovery
                 m_CLogFile.Error(ex.Message);
                 m_CLogFile.Error(ex.Source);
                 m_CLogFile.Error(ex.StackTrace);
+            }
+            finally
+            {
+                if (registry != null)
+                {
+                    registry.Close();
+                }
             }
 
             m_CLogFile.Debug("Exiting ExportOption.GetDSNList");

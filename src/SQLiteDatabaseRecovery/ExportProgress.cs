@@ -280,7 +280,9 @@ namespace SQLiteDatabaseRecovery
             this.m_CLogFile = log4net.LogManager.GetLogger("ExportProgress");
             this.m_objSQLiteViewControl = p_objSQLiteViewControl;
             this.m_objExportOption = p_objExportOption;
-            // The export starts as soon as the form is constructed, before it is shown.
+            // The export starts as soon as the form is constructed, before it is shown. The
+            // handle is made first, so its progress reports reach this thread through Invoke.
+            this.CreateHandle();
             this.backgroundWorkerExport.RunWorkerAsync();
         }
 
@@ -297,18 +299,19 @@ namespace SQLiteDatabaseRecovery
                 {
                     this.m_objSQLiteViewControl.ExportDatabase(string.Empty, false, true, ref this.m_objExportOption.m_objDictionary, this.m_objExportOption.m_strDestinationPath);
                 }
-                else
+                else if (this.m_objExportOption.m_objOtherDbChecked)
                 {
                     this.m_objSQLiteViewControl.ExportDatabase(this.m_objExportOption.m_strDsnName, false, false, ref this.m_objExportOption.m_objDictionary, string.Empty);
                 }
             }
             catch (Exception exception)
             {
-                // The exception is logged and swallowed. RunWorkerCompleted therefore sees no
-                // error and still shows the form as finished.
+                // The exception is logged and passed on, so RunWorkerCompleted reports the export
+                // as failed.
                 this.m_CLogFile.Error(exception.Message);
                 this.m_CLogFile.Error(exception.Source);
                 this.m_CLogFile.Error(exception.StackTrace);
+                throw;
             }
         }
 
@@ -319,10 +322,14 @@ namespace SQLiteDatabaseRecovery
             this.progressBarExport.Value = 100;
             this.lblExportPercent.Text = "100%";
             this.lblExportingObj.Text = "";
-            // The completion alert appears only if the export was not stopped and at least one row
-            // was reported. If it was stopped with rows, the cancel text is shown instead. With no
-            // rows, neither appears.
-            if (!this.m_objStopExport && (this.dataGridViewExportReport.Rows.Count > 0))
+            // A failed export shows its error. Otherwise the completion alert appears only if the
+            // export was not stopped and at least one row was reported. If it was stopped with
+            // rows, the cancel text is shown instead. With no rows, neither appears.
+            if (e.Error != null)
+            {
+                this.lblExportingObj.Text = "Export failed: " + e.Error.Message;
+            }
+            else if (!this.m_objStopExport && (this.dataGridViewExportReport.Rows.Count > 0))
             {
                 PrinoVex.Gadgets.Util.ShowAlert(ConfigurationManager.Title, "Database backup completed");
             }

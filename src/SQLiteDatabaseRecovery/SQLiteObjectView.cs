@@ -453,11 +453,14 @@ namespace SQLiteDatabaseRecovery
                     // the finished one.
                     objscancls.ShowDialog();
                     m_objSQLiteEngine = objscancls.m_objSQLiteEngine;
+                    objscancls.Dispose();
                 }
                 else
                 {
                     m_objRootNode.Text = "Error";
                     m_objTableNode.Nodes.Clear();
+                    m_objViewNode.Nodes.Clear();
+                    m_objTriggerNode.Nodes.Clear();
                     // A null engine makes ScanDatabase skip rebuilding the tree.
                     m_objSQLiteEngine = null;
                     if (bEncrypted)
@@ -475,6 +478,8 @@ namespace SQLiteDatabaseRecovery
                 m_CLogFile.Error(Ex.Message);
                 m_CLogFile.Error(Ex.Source);
                 m_CLogFile.Error(Ex.StackTrace);
+                // The previous database is not shown under the new file name.
+                clearView();
             }
             m_CLogFile.Debug("ScanFile - Exit");
         }
@@ -863,6 +868,7 @@ namespace SQLiteDatabaseRecovery
                                 {
                                     if (p_objTreeNode.Text.Equals(item.viewName))
                                     {
+                                        while (pnlRight.Controls.Count > 0) pnlRight.Controls[0].Dispose();
                                         pnlRight.Controls.Clear();
                                         objSqlTxtbox = new RichTextBox();
                                         setTextbxProperties(ref objSqlTxtbox);
@@ -887,6 +893,7 @@ namespace SQLiteDatabaseRecovery
                                 {
                                     if (p_objTreeNode.Text.Equals(item.triggerName))
                                     {
+                                        while (pnlRight.Controls.Count > 0) pnlRight.Controls[0].Dispose();
                                         pnlRight.Controls.Clear();
                                         objSqlTxtbox = new RichTextBox();
                                         setTextbxProperties(ref objSqlTxtbox);
@@ -962,6 +969,7 @@ namespace SQLiteDatabaseRecovery
                     {
                         if (item.TableName.Equals(p_strTblName))
                         {
+                            while (pnlRight.Controls.Count > 0) pnlRight.Controls[0].Dispose();
                             pnlRight.Controls.Clear();
                             objTemp = new DataTable();
                             DataGridView objdgrdvw = new DataGridView();
@@ -991,12 +999,15 @@ namespace SQLiteDatabaseRecovery
                                     pnlRight.Controls.Add(f_objPageCntrl);
                                 }
                                 // Leaves the search once the first table with this name has been
-                                // read. If the read throws, the empty catch lets the loop try a
-                                // later table of the same name.
+                                // read. If the read throws, the error is logged and the loop tries
+                                // a later table of the same name.
                                 break;
                             }
-                            catch (Exception)
+                            catch (Exception ex)
                             {
+                                m_CLogFile.Error(ex.Message);
+                                m_CLogFile.Error(ex.Source);
+                                m_CLogFile.Error(ex.StackTrace);
                             }
                         }
                     }
@@ -1067,12 +1078,13 @@ namespace SQLiteDatabaseRecovery
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
                 // Ctrl+C and Ctrl+V are reported as handled here, so they never reach the tree,
-                // the grid or the text boxes.
+                // the grid or the text boxes. Other keys go on to the base, which passes them up
+                // to the form's shortcuts.
                 if (keyData == CopyKeys || keyData == PasteKeys)
                 {
                     return true;
                 }
-            return false;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>
@@ -1128,9 +1140,12 @@ namespace SQLiteDatabaseRecovery
             }
             catch (Exception ex)
             {
+                // Logged and passed on, so the caller does not take a failed export for a
+                // finished one.
                 m_CLogFile.Error(ex.Message);
                 m_CLogFile.Error(ex.Source);
                 m_CLogFile.Error(ex.StackTrace);
+                throw;
             }
         }
         /// <summary>

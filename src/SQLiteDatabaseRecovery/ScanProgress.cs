@@ -73,8 +73,9 @@ namespace SQLiteDatabaseRecovery
             m_CLogFile = LogManager.GetLogger(this.GetType());
             log4net.Config.XmlConfigurator.Configure();
 
-            // The scan starts from the constructor, before the form is shown. Progress updates may
-            // therefore arrive before the handle exists.
+            // The scan starts from the constructor, before the form is shown. The handle is made
+            // first, so progress updates reach this thread through Invoke.
+            this.CreateHandle();
             if (!backgroundWorkerScan.IsBusy)
             {
                 backgroundWorkerScan.RunWorkerAsync();
