@@ -106,19 +106,40 @@ namespace SQLiteDatabaseRecovery.Tests
                 Assert.Equal("Page 60 of 60", Ui.Find<Label>(l_objPaging, "lblPage").Text);
             });
             Assert.Equal(Enumerable.Range(1, 3000).Select(i => i.ToString()), l_objSeen);
+
+            // With 65536-byte pages the cells of an interior page lie above offset 32767.
+            l_objEngine = Scan(Db.Make("PRAGMA page_size = 65536;" + Db.Big.Replace("'row' || x", "printf('%.100c', 'r') || x")));
+            Assert.Equal(3000, l_objEngine.readTblRecords(Table(l_objEngine, "big"), false).Rows.Count);
         }
 
+        /// <summary>
+        /// The file is held open by another reader that lets nobody write to it.
+        /// </summary>
         [Fact]
         public void OverflowPagesGiveTheWholeValue()
         {
-            string l_strFile = Db.Make("CREATE TABLE longt (id INTEGER PRIMARY KEY, t TEXT); INSERT INTO longt VALUES (1, printf('%.*c', 10000, 'a') || 'z');");
+            string l_strFile = Db.Make("CREATE TABLE longt (id INTEGER PRIMARY KEY, t TEXT, n TEXT, u TEXT); INSERT INTO longt VALUES (1, printf('%.*c', 10000, 'a') || 'z', NULL, 'tail');");
             SqliteEngine l_objEngine = Scan(l_strFile);
             SQLiteTable l_objTable = Table(l_objEngine, "longt");
             ArrayList l_objExported = null;
             l_objEngine.InsertRecordEvent += (t, data) => l_objExported = data;
-            l_objEngine.readTblRecords(l_objTable, true);
+            using (new FileStream(l_strFile, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                l_objEngine.readTblRecords(l_objTable, true);
+            }
             Assert.Equal("\"" + new string('a', 10000) + "z\"", l_objExported[1]);
+            Assert.Equal(new object[] { "NULL", "\"tail\"" }, new[] { l_objExported[2], l_objExported[3] });
             Assert.Equal(new string('a', 4096), l_objEngine.readTblRecords(l_objTable, false).Rows[0][1]);
+        }
+
+        [Fact]
+        public void NegativeIntegersKeepTheirSign()
+        {
+            // One-byte, three-byte and six-byte integers.
+            SqliteEngine l_objEngine = Scan(Db.Make("CREATE TABLE nums (a INTEGER, b INTEGER, c INTEGER); INSERT INTO nums VALUES (-5, -100000, -10000000000), (5, 100000, 10000000000);"));
+            DataTable l_objRows = l_objEngine.readTblRecords(Table(l_objEngine, "nums"), false);
+            Assert.Equal(new object[] { "-5", "-100000", "-10000000000" }, l_objRows.Rows[0].ItemArray);
+            Assert.Equal(new object[] { "5", "100000", "10000000000" }, l_objRows.Rows[1].ItemArray);
         }
 
         [Fact]

@@ -10,7 +10,7 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
         public const string REC_SQLITERECOVERY_LOGGER = "SQLiteRecovery";
         public const string MASTER_TABLE = Messages.TABLE_LEAF;
         public const string NORMAL_PAGE = Messages.TABLE_LEAF;
-        public const string INTERIOR_TABLE = Messages.INDEX_INTERIOR;
+        public const string INTERIOR_TABLE = Messages.TABLE_INTERIOR;
         public const string INTERIOR_INDEX = Messages.INDEX_INTERIOR;
         public const string DELETED_INDEX_PAGE = Messages.INDEX_LEAF;
         public const string REAL_DATATYPE = "real";

@@ -253,6 +253,7 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                     foreach (SQLiteTable l_objTbl in l_objSQLiteTableList)
                     {
                         string l_strQuery = null;
+                        bool l_blnTableCreated = false;
                         m_intRecordCnt = 0;
                         try
                         {
@@ -287,10 +288,12 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                         }
                                         m_ExportUsingSQLite3.CloseConnection(m_objSqliteCon);
 
-                                        p_objSQLiteDbEngine.readTblRecords(l_objTbl, true);
+                                        l_blnTableCreated = true;
                                     }
-                                    catch (System.Data.SQLite.SQLiteException)
+                                    catch (System.Data.SQLite.SQLiteException ex)
                                     {
+                                        m_CLogFile.Error("Failed to execute Sqlite Query : " + l_strQuery);
+                                        m_CLogFile.Error(ex.Message);
                                     }
                                     catch (Exception ex)
                                     {
@@ -323,7 +326,7 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                         }
                                         m_objOledbCon.Close();
 
-                                        p_objSQLiteDbEngine.readTblRecords(l_objTbl, true);
+                                        l_blnTableCreated = true;
                                     }
                                     catch (Exception ex)
                                     {
@@ -365,10 +368,12 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
 
                                         m_CLogFile.Error("Connection close");
 
-                                        p_objSQLiteDbEngine.readTblRecords(l_objTbl, true);
+                                        l_blnTableCreated = true;
                                     }
-                                    catch (System.Data.Odbc.OdbcException)
+                                    catch (System.Data.Odbc.OdbcException ex)
                                     {
+                                        m_CLogFile.Error("Failed to execute Odbc Query : " + l_strQuery);
+                                        m_CLogFile.Error(ex.Message);
                                         if (m_objCon.DataSource == "" || m_objCon.Driver == "")
                                         {
                                             break;
@@ -387,6 +392,13 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                     }
                                 }//if
                                 #endregion
+
+                                // Each read inserts the records into every target, so they are
+                                // read once, after the table is created on the targets.
+                                if (l_blnTableCreated)
+                                {
+                                    p_objSQLiteDbEngine.readTblRecords(l_objTbl, true);
+                                }
                             }
                             else
                             {
@@ -873,7 +885,7 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                 }
                                 finally
                                 {
-                                    m_objOledbCon.Close();
+                                    m_ExportUsingSQLite3.CloseConnection(m_objSqliteCon);
                                 }
                             }
                             catch (Exception ex)
@@ -1165,6 +1177,8 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
         #endregion
         #region Validate create Sqlite Query
 
+        private const string DEFAULT_VALUE = @"('(?:[^']|'')*'|\((?:[^()]|\([^()]*\))*\)|[^\s,)]+)";
+
         private void validateTblQuery(ref string p_strQuery)
         {
             try
@@ -1176,7 +1190,8 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
 
                 if (l_strTblName.Contains("'") == true)
                 {
-                    l_strMapped_TblName = l_strTblName.Replace("'", "[");
+                    // 'name' becomes [name].
+                    l_strMapped_TblName = System.Text.RegularExpressions.Regex.Replace(l_strTblName, "'([^']*)'", "[$1]");
                     p_strQuery = p_strQuery.Replace(l_strTblName, l_strMapped_TblName);
                 }
 
@@ -1185,14 +1200,16 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                     p_strQuery = p_strQuery.Replace("comment", "REMARK");
                 }
 
+                // A default clause goes with its value: a number or word, a quoted text or a
+                // bracketed expression.
                 if (p_strQuery.Contains("default ") == true)
                 {
-                    p_strQuery = p_strQuery.Replace(" default ", "").Trim();
+                    p_strQuery = System.Text.RegularExpressions.Regex.Replace(p_strQuery, " default " + DEFAULT_VALUE, "").Trim();
                 }
 
                 if (p_strQuery.Contains("DEFAULT ") == true)
                 {
-                    p_strQuery = p_strQuery.Replace(" DEFAULT ", "").Trim();
+                    p_strQuery = System.Text.RegularExpressions.Regex.Replace(p_strQuery, " DEFAULT " + DEFAULT_VALUE, "").Trim();
                 }
                 if (p_strQuery.Contains("length") == true)
                 {
@@ -1226,7 +1243,10 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
             {
                 if (p_strQuery.Contains("'") == true)
                 {
-                    p_strQuery = p_strQuery.Replace(@"'", "").Trim();
+                    // Only the head before AS, WHEN or BEGIN loses its apostrophes (quoted
+                    // names); the string literals of the body stay.
+                    int l_intBody = System.Text.RegularExpressions.Regex.Match(p_strQuery, @"\b(AS|WHEN|BEGIN)\b", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Index;
+                    p_strQuery = (p_strQuery.Substring(0, l_intBody).Replace(@"'", "") + p_strQuery.Substring(l_intBody)).Trim();
                 }
                 if (p_strQuery.Contains("\r\n") == true)
                 {
@@ -1574,8 +1594,11 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                     {
                                         l_strModifiedRecord = l_strModifiedRecord.Replace("'", "").Trim();
                                     }
+                                    // Text values come in double quotes.
+                                    l_strModifiedRecord = l_strModifiedRecord.Trim('"');
                                     DateTime l_objDate = DateTime.ParseExact(l_strModifiedRecord.ToString(), formatStrings, null, System.Globalization.DateTimeStyles.None);
-                                    l_strModifiedRecord = "#" + l_objDate.ToString("MM/dd/yyyy") + "#";
+                                    // #date# is Access' literal; the other targets take the text.
+                                    l_strModifiedRecord = m_objIsAccess ? "#" + l_objDate.ToString("MM/dd/yyyy HH:mm:ss") + "#" : "'" + l_strModifiedRecord + "'";
                                 }
                                 catch (Exception ex)
                                 {
@@ -1587,12 +1610,23 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                             }
                             if (p_objTable.TimeClmnList.Contains(l_intColumnNum) == true)
                             {
-                                if (l_strModifiedRecord.Contains("'") == true)
+                                try
                                 {
-                                    l_strModifiedRecord = l_strModifiedRecord.Replace("'", "").Trim();
+                                    if (l_strModifiedRecord.Contains("'") == true)
+                                    {
+                                        l_strModifiedRecord = l_strModifiedRecord.Replace("'", "").Trim();
+                                    }
+                                    l_strModifiedRecord = l_strModifiedRecord.Trim('"');
+                                    DateTime l_objTime = DateTime.ParseExact(l_strModifiedRecord.ToString(), "HH:mm:ss", null);
+                                    l_strModifiedRecord = m_objIsAccess ? "#" + l_objTime.ToString("HH:mm:ss") + "#" : "'" + l_strModifiedRecord + "'";
                                 }
-                                DateTime l_objTime = DateTime.ParseExact(l_strModifiedRecord.ToString(), "HH:mm:ss", null);
-                                l_strModifiedRecord = "#" + l_objTime.ToString("HH:mm:ss") + "#";
+                                catch (Exception ex)
+                                {
+                                    l_strModifiedRecord = "'" + l_strModifiedRecord + "'";
+                                    m_CLogFile.Error(ex.Message);
+                                    m_CLogFile.Error(ex.StackTrace);
+                                    m_CLogFile.Error(ex.Source);
+                                }
                             }
                             l_strSqlInsertCmd = l_strSqlInsertCmd + l_strModifiedRecord;
                         }
@@ -1676,7 +1710,7 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                 }
                 #endregion
                 #region SQL
-                else
+                if (m_objCon != null)
                 {
 
                     try

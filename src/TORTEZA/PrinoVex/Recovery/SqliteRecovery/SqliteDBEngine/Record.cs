@@ -73,26 +73,30 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
             // already added.
             try
             {
-                //Table Leaf Interior node
-                if (p_strPageType.Equals(Messages.TABLE_LEAF) || p_strPageType.Equals(Messages.TABLE_INTERIOR))
+                //Table Leaf node
+                if (p_strPageType.Equals(Messages.TABLE_LEAF))
                 {
                     readTableRecotds(p_intDataIndex, p_objData, p_strPageType, p_objEncodingType, p_intPageSize, p_objIsExport, p_objIsMasterPage, p_intPrimaryKey_Clmn_Num);
                 }
-                //Index leaf Interior node
-                else if (p_strPageType.Equals(Messages.INDEX_LEAF) || p_strPageType.Equals(Messages.INDEX_INTERIOR))
+                //Index leaf, Index Interior and Table Interior node
+                else if (p_strPageType.Equals(Messages.INDEX_LEAF) || p_strPageType.Equals(Messages.INDEX_INTERIOR) || p_strPageType.Equals(Messages.TABLE_INTERIOR))
                 {
                     int l_intCount = 0;
                     byte[] l_objData = null;
                     int l_intStartIndex = p_intDataIndex;
-                    p_intDataIndex += PAGE_NUMBER_BYTES_COUNT;
-                    l_objData = new byte[PAGE_NUMBER_BYTES_COUNT];
-                    // The 4-byte left child page number comes first in the cell, stored
-                    // big-endian.
-                    Array.Copy(p_objData, l_intStartIndex, l_objData, 0, PAGE_NUMBER_BYTES_COUNT);
-                    Array.Reverse(l_objData);
-                    // Read the left child page id for the index tables.
-                    m_left_child_pointer = BitConverter.ToInt32(l_objData, 0);
-                    // The byte after the child pointer is decoded as a varint only when its
+                    // Only interior cells start with the 4-byte left child page number, stored
+                    // big-endian. An index leaf cell has none.
+                    if (!p_strPageType.Equals(Messages.INDEX_LEAF))
+                    {
+                        p_intDataIndex += PAGE_NUMBER_BYTES_COUNT;
+                        l_objData = new byte[PAGE_NUMBER_BYTES_COUNT];
+                        Array.Copy(p_objData, l_intStartIndex, l_objData, 0, PAGE_NUMBER_BYTES_COUNT);
+                        Array.Reverse(l_objData);
+                        // Read the left child page id for the interior pages.
+                        m_left_child_pointer = BitConverter.ToInt32(l_objData, 0);
+                    }
+                    // The byte after the child pointer (the rowid of a table interior cell, the
+                    // payload size of an index cell) is decoded as a varint only when its
                     // continuation bit is set.
                     m_integer_key = Convert.ToInt32(p_objData[p_intDataIndex]);
                     if (m_integer_key > 128)
@@ -257,7 +261,7 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                     // Pages are numbered from 1, so page 1 starts at offset 0 (the start of the
                     // file) and page 3 of a 4096-byte file starts at 8192.
                     l_intPageNoReadOffset = (p_intPageNumber - 1) * p_intPageSize;
-                    if (p_overFlowSize < p_intPageSize)
+                    if (p_overFlowSize <= p_intPageSize - 4)
                     {
                         // Last part of the chain: reads the 4-byte next-page number plus the
                         // remaining bytes. Bumping the size by 4 lets the copy below take exactly
@@ -549,8 +553,11 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                             {
                                 l_data = this.GetRange(l_tempWriteOffset, p_intDataIndex, p_objData);
                             }
-                            catch (Exception)
+                            catch (Exception objException)
                             {
+                                m_CLogFile.Error(objException.Message);
+                                m_CLogFile.Error(objException.Source);
+                                m_CLogFile.Error(objException.StackTrace);
                             }
                         }
                         try
@@ -571,9 +578,9 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                     break;
                                 case 1:
                                     actualData = BitConverter.ToString(l_data).Replace("-", string.Empty);
-                                    // Reads the byte as unsigned hex, so 0xFF gives 255 rather
-                                    // than -1.
-                                    actualData = int.Parse(actualData, System.Globalization.NumberStyles.AllowHexSpecifier).ToString();
+                                    // Reads the byte as hex and takes it as a signed byte, so 0xFF
+                                    // gives -1.
+                                    actualData = ((sbyte)int.Parse(actualData, System.Globalization.NumberStyles.AllowHexSpecifier)).ToString();
                                     break;
                                 case 2:
                                     // Array.Reverse changes l_data in place. That is fine here
@@ -605,9 +612,9 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                         m_CLogFile.Error(objException.Source);
                                         m_CLogFile.Error(objException.StackTrace);
                                     }
-                                    // Parsing 24 binary digits as Int32 never sets the sign bit,
-                                    // so 0xFFFFFF gives 16777215.
-                                    actualData = Convert.ToInt32(l_endResult, 2).ToString();
+                                    // The 24 binary digits are parsed as Int32 and shifted so the
+                                    // top digit is the sign, so 0xFFFFFF gives -1.
+                                    actualData = (Convert.ToInt32(l_endResult, 2) << 8 >> 8).ToString();
                                     break;
                                 case 4:
                                     Array.Reverse(l_data);
@@ -637,9 +644,9 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                         m_CLogFile.Error(objException.Source);
                                         m_CLogFile.Error(objException.StackTrace);
                                     }
-                                    // Parsing 48 binary digits as Int64 never sets the sign bit,
-                                    // so six 0xFF bytes give a positive value.
-                                    actualData = Convert.ToInt64(l_valueFromMSB, 2).ToString();
+                                    // The 48 binary digits are parsed as Int64 and shifted so the
+                                    // top digit is the sign, so six 0xFF bytes give -1.
+                                    actualData = (Convert.ToInt64(l_valueFromMSB, 2) << 16 >> 16).ToString();
                                     break;
                                 case 6:
                                     Array.Reverse(l_data);
@@ -729,8 +736,10 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                         {
                             l_overFlowPosition += l_intClmnLength;
                         }
-                        else
+                        else if (l_intClmnLength > 0)
                         {
+                            // A zero-length column after the first spilled one keeps the
+                            // position, so the next column is still found in the chain.
                             l_overFlowPosition = l_intClmnLength;
                         }
                     }
@@ -868,9 +877,9 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
             byte[] l_BytesToRead = null;
             try
             {
-                // The file is opened for each call and closed in finally. On any failure the
-                // method returns null.
-                l_FileSteam = new FileStream(m_strDBFileName, FileMode.Open);
+                // The file is opened for reading on each call and closed in finally. On any
+                // failure the method returns null.
+                l_FileSteam = new FileStream(m_strDBFileName, FileMode.Open, FileAccess.Read);
                 l_BinaryData = new BinaryReader(l_FileSteam);
                 l_FileSteam.Position = f_intStartOffset;
                 // ReadBytes returns fewer bytes than asked for when the end of the file is

@@ -532,11 +532,11 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                                 m_CLogFile.Error(ex.Message);
                                                 m_CLogFile.Error(ex.Source);
                                                 m_CLogFile.Error(ex.StackTrace);
+                                                continue;
                                             }
                                             // Math.Round rounds halves to the even number, so
                                             // "2.5" becomes "2" and "3.5" becomes "4". When the
-                                            // conversion fails, the value stays 0 and "0" is
-                                            // written.
+                                            // conversion fails, the recovered value is kept.
                                             int l_intRoundOffValue = (int)(Math.Round(l_dblData));
                                             l_objRecord.m_clmnData[l_intDtCounter] = (l_intRoundOffValue).ToString();
                                         }
@@ -880,7 +880,7 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                 int l_intOffsetValue = -1;
                                 l_objRecord = new Record(m_strDBFileName);
                                 Array.Reverse(cellOffset);
-                                l_intOffsetValue = BitConverter.ToInt16(cellOffset, 0);
+                                l_intOffsetValue = BitConverter.ToUInt16(cellOffset, 0);
                                 if (l_objPageType.Equals(pageType.TABLE_INTERIOR_PAGE))
                                 {
                                     l_objRecord.readRecord(l_intOffsetValue, l_objFileRes, ConstantStrings.INTERIOR_TABLE, 
@@ -1055,7 +1055,7 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                                     if (s.ToUpper().StartsWith(Messages.CONSTRAINT) && s.ToUpper().Contains(Messages.PRIMARY_KEY))
                                     {
                                         int sLenth = Messages.PRIMARY_KEY.Length;
-                                        int indxPriKeyClmn = s.IndexOf(Messages.PRIMARY_KEY);
+                                        int indxPriKeyClmn = s.ToUpper().IndexOf(Messages.PRIMARY_KEY);
                                         string priKeyClmn = s.Substring(indxPriKeyClmn);
                                         // Only the text after the PRIMARY KEY keyword is kept. Its
                                         // brackets become spaces before it is trimmed.
@@ -1143,7 +1143,8 @@ namespace TORTEZA.PrinoVex.Recovery.SqliteRecovery.SqliteDBEngine
                 l_strTblNm = f_strData.Substring(0, tempOpenBrackPos);
                 l_strTblTxt = f_strData.Substring(tempOpenBrackPos + 1, (tempClsBrackPos - tempOpenBrackPos - 1));
                 l_strTblNm = l_strTblNm.Remove(0, tempCreTblLenth);
-                l_strTblNm = l_strTblNm.Trim();
+                // A name in single quotes is taken without them, as SQLite names the table.
+                l_strTblNm = l_strTblNm.Trim().Trim('\'');
                 strcol = l_strTblTxt.Split(ConstantStrings.COMMA_CHAR);
                 try
                 {
